@@ -11,9 +11,9 @@ namespace ob_dr3
 		[STAThread]
 		public static void Main()
 		{
-			tt.tt.ep();
-			tt.tt.eq();
-			tt.tt.eo();
+			MathTrainer.ArithmeticQuiz.EnsureInitialized();
+			MathTrainer.ArithmeticQuiz.ResetState();
+			MathTrainer.ArithmeticQuiz.RunQuiz();
 			GraphABC_implementation______.GraphABC_implementation______.el();
 			PABCSystem_implementation______.PABCSystem_implementation______.eg();
 		}

@@ -1,9 +1,10 @@
 using System;  
 using GraphABC;  
+using App.RussianNumbers;
 
-namespace App.RussianNumbers
+namespace MathTrainer
 {
-  public partial class NumberToRussianWords
+  public partial class ArithmeticQuiz
   { 
     public static void EnsureInitialized()
     {
@@ -25,31 +26,31 @@ namespace App.RussianNumbers
     public static void ResetState()
     {
       // Every text field is reset to empty, not null.
-      FirstText = "";
-      SecondText = "";
-      ThirdText = "";
-      FourthText = "";
-      FifthText = "";
-      SixthText = "";
-      Outcome = "";
-      Mark = "";
+      sa = "";
+      sb = "";
+      sc = "";
+      sd = "";
+      se = "";
+      sf = "";
+      z_zn = "";
+      otmetka = "";
       BufferX = "";
-      BufferX1 = "";
-      Sign = "";
+      strx1 = "";
+      zn = "";
       SignAlternate = "";
       prim = "";
-      Scratch = "";
-      Part1 = "";
-      Part2 = "";
-      Part3 = "";
-      Part4 = "";
-      Part5 = "";
-      Part6 = "";
-      Part7 = "";
-      Check1 = "";
-      Check2 = "";
-      Check3 = "";
-      Check4 = "";
+      cc = "";
+      pr1 = "";
+      pr2 = "";
+      pr3 = "";
+      pr4 = "";
+      pr5 = "";
+      pr6 = "";
+      pr7 = "";
+      sed1 = "";
+      sed2 = "";
+      sed3 = "";
+      st = "";
       nom_zads = "";
       PABCSystem.PABCSystem.TextFileInit(ref TextFile);
       // The cast to object bypasses the class's own ==, which would dereference a null operand.

@@ -1,9 +1,9 @@
 using System.Runtime.ExceptionServices;
 
 
-namespace App.RussianNumbers
+namespace MathTrainer
 {
- public partial class NumberToRussianWords
+ public partial class ArithmeticQuiz
 
   {
 

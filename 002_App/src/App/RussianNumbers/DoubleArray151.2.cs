@@ -1,0 +1,7 @@
+namespace App.RussianNumbers
+{
+  public sealed partial class DoubleArray151
+  { 
+    public double[] NullBasedArray;
+  }
+}
