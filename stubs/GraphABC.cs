@@ -78,6 +78,8 @@ namespace GraphABC
         Application.Run(window);
       });
       windowThread.SetApartmentState(ApartmentState.STA);
+      // The program's own end waits for the window (el), so the window never holds it open.
+      windowThread.IsBackground = true;
       windowThread.Start();
       shown.WaitOne();
     }

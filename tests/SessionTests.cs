@@ -33,6 +33,8 @@ namespace Tests
     {
       Environment.CurrentDirectory = System.IO.Path.GetDirectoryName(typeof(Session).Assembly.Location);
       Main.SetApartmentState(ApartmentState.STA);
+      // A session left hanging by a failed test must not keep the runner alive.
+      Main.IsBackground = true;
       Main.Start();
     }
   }
