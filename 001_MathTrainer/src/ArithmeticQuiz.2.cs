@@ -122,8 +122,9 @@ namespace MathTrainer {
 		/// right answer when wrong.
 		/// </summary>
 		public static int otvet (string z_zn, string zn, string prim) {
+			int right = zn == z_zn ? 1 : 0;
 			Font().Size = 20;
-			if (zn == z_zn) {
+			if (right == 1) {
 				Font().Color = Color.Green;
 				TextOut(20, 530, "Верно!");
 			} else {
@@ -131,7 +132,7 @@ namespace MathTrainer {
 				TextOut(20, 530, "Неверно: " + prim.Replace("?", z_zn));
 			}
 			Sleep(1000);
-			return zn == z_zn ? 1 : 0;
+			return right;
 		}
 
 		/// <summary>
