@@ -1925,7 +1925,7 @@ namespace MathTrainer {
 									Str(t, ref st);
 									prim = st + "+" + sc + "∙(" + sa + "-" + sb + ")+(" + sd + "-" + sf + "):" + se + "=?";
 									z1 = t + c * (a - b) + (d - f) / e;
-								} while (!(z1 > 0 & t - c * (a + b) > 0));
+								} while (!(z1 > 0 & t + c * (a - b) > 0));
 								Str(z1, ref z_zn);
 								break;
 							}
