@@ -6,6 +6,8 @@ namespace App.RussianNumbers
 {
   public sealed partial class DoubleArray151 : IEnumerable, IEnumerable<double>
   { 
+    public double[] NullBasedArray;
+
     void Init()
     {}
 

@@ -6,6 +6,10 @@ namespace App.RussianNumbers
 {
   public sealed partial class OneBasedStringTable : IEnumerable, IEnumerable<string>
   { 
+    public const int UpperIndex = 150;
+
+    public string[] NullBasedArray;
+
     void Init()
     {}
 
