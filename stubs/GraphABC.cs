@@ -199,7 +199,7 @@ namespace GraphABC
     /// </summary>
     public static void TextOut(int x, int y, string s)
     {
-      using (var f = new Font(FontFamily.GenericSansSerif, font.Size, (FontStyle)(int)font.Style))
+      using (var f = new Font(FontFamily.GenericSansSerif, font.Size, (FontStyle)font.Style))
       using (var textBrush = new SolidBrush(font.Color))
       {
         Brush back = MakeBrush();

@@ -17,10 +17,7 @@ namespace MathTrainer
     /// </summary>
     public static string  kl_milrd(int ed)
     {
-      string g = "";
-
       string h = "";
-      h = "";
       // True only when ed % 100 == 0, such as 300. In that case the hundreds word is the last one
       // spoken, so it carries "миллиардов" itself. The tens and units steps below then add
       // nothing, so the suffix appears exactly once.
@@ -224,8 +221,7 @@ namespace MathTrainer
                 break;
 
         }
-        g = h;
-        return g;
+        return h;
 
         
 

@@ -48,8 +48,8 @@ namespace MathTrainer {
 					if (Ord(ch) == 13)
 						break;
 					Sleep(100);
-					// A key_old of 38 or 40 redraws the menu. Line 36 then overwrites it with 20,
-					// so one stored value causes only one redraw.
+					// A key_old of 38 or 40 redraws the menu. The next line then overwrites it with
+					// 20, so one stored value causes only one redraw.
 					if (key_old == 40 | key_old == 38)
 						t1 = menuner(13);
 					key_old = 20;
@@ -478,8 +478,8 @@ namespace MathTrainer {
 							k = otvet(z_zn, zn, prim);
 						// Each question adds k / 15 of ball to the run's mark. With ball 10 and k
 						// 1, a question is worth about 0.667 and fifteen of them give 10. The
-						// divisor must equal the loop bound at 120 and the "15" drawn at 326, or a
-						// full run will not reach 10.
+						// divisor must equal the loop bound and the "15" drawn above, or a full
+						// run will not reach 10.
 						otm.NullBasedArray[schet] = otm.NullBasedArray[schet] + k / 15d * ball;
 						// Only the displayed value is rounded to one decimal; otm keeps the full
 						// sum. For example 2/15·10 = 1.333… shows as "1.3".
@@ -913,7 +913,7 @@ namespace MathTrainer {
 						}
 						if (zn != "-1234567890000000")
 							k = otvet(z_zn, zn, prim);
-						// Fifteen questions again, so the 15d divisor matches the bound at 444.
+						// Fifteen questions again, so the 15d divisor matches the loop bound.
 						otm.NullBasedArray[schet] = otm.NullBasedArray[schet] + k / 15d * ball;
 						Str(Round(otm.NullBasedArray[schet] * 10d) / 10d, ref otmetka);
 						FillCircle(745, 55, 30);
